@@ -81,6 +81,7 @@ public class Interstitial
 				PlayerPrefs.SetInt("InMobi10", Random.value <= 0.1 ? 1 : 0);
 				PlayerPrefs.Save();
 			}
+			return PlayerPrefs.GetInt("InMobi10") == 1 && TryShow("InMobi", location);
 		}
 		else if (toShow=="InMobi50") 
 		{
@@ -89,6 +90,7 @@ public class Interstitial
 				PlayerPrefs.SetInt("InMobi50", Random.value <= 0.5 ? 1 : 0);
 				PlayerPrefs.Save();
 			}
+			return PlayerPrefs.GetInt("InMobi50") == 1 && TryShow("InMobi", location);
 		}
 		else if(toShow=="Heyzap")
 		{
@@ -119,14 +121,14 @@ public class Interstitial
 			return;
 
 		// Entries are tried in list order and the first one that shows an ad stops the loop.
-		// Entries are trimmed before matching, so " Heyzap" still counts, but the event receives
-		// the untrimmed entry.
+		// Entries are trimmed before matching, so " Heyzap" still counts, and the event receives
+		// the trimmed entry.
 		foreach (string show in _priority)
 		{
 			if(TryShow(show.Trim(), location))
 			{
 				if(DisplayIntestitalEvent != null)
-					DisplayIntestitalEvent(show);
+					DisplayIntestitalEvent(show.Trim());
 				break;
 			}
 		}

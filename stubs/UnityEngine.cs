@@ -27,7 +27,7 @@ namespace UnityEngine
 			this.z = z;
 		}
 
-		public override string ToString() => "(" + x + ", " + y + ", " + z + ")";
+		public override string ToString() => $"({x}, {y}, {z})";
 	}
 
 	public class GameObject
@@ -93,6 +93,7 @@ namespace UnityEngine
 
 		public static bool HasKey(string key) => _values.ContainsKey(key);
 		public static void SetInt(string key, int value) => _values[key] = value;
+		public static int GetInt(string key) => _values.TryGetValue(key, out int value) ? value : 0;
 		public static void Save() { }
 	}
 

@@ -50,6 +50,15 @@ public class GameTests
 	}
 
 	[Fact]
+	public void InMobiEntryShowsByStoredLotAndReachesListenerTrimmed()
+	{
+		UnityEngine.PlayerPrefs.SetInt("InMobi50", 0);
+		UnityEngine.PlayerPrefs.SetInt("InMobi10", 1);
+		Program.Main(new[] { "X", "Y", " InMobi50, InMobi10", "menu" });
+		Assert.Contains("shown: InMobi10\n", _output.ToString());
+	}
+
+	[Fact]
 	public void BackButtonClosesShowingChartboostAd()
 	{
 		Program.Main(new[] { "X", "Y", "ChartBoost", "menu" });

@@ -24,23 +24,23 @@ public class FollowTransform : MonoBehaviour
 		// With no axis set, the transform is left unwritten.
 		if ( _positionMask.HasAny )
 		{
-			Vector3 localPosition = transform.position;
+			Vector3 position = transform.position;
 
-			if ( _positionMask.X ) localPosition.x = _source.position.x;
-			if ( _positionMask.Y ) localPosition.y = _source.position.y;
-			if ( _positionMask.Z ) localPosition.z = _source.position.z;
+			if ( _positionMask.X ) position.x = _source.position.x;
+			if ( _positionMask.Y ) position.y = _source.position.y;
+			if ( _positionMask.Z ) position.z = _source.position.z;
 			
-			transform.position = localPosition;
+			transform.position = position;
 		}
 		if ( _rotationMask.HasAny )
 		{
-			Vector3 localEulerAngles = transform.eulerAngles;
+			Vector3 eulerAngles = transform.eulerAngles;
 			
-			if ( _rotationMask.X ) localEulerAngles.x = _source.eulerAngles.x;
-			if ( _rotationMask.Y ) localEulerAngles.y = _source.eulerAngles.y;
-			if ( _rotationMask.Z ) localEulerAngles.z = _source.eulerAngles.z;
+			if ( _rotationMask.X ) eulerAngles.x = _source.eulerAngles.x;
+			if ( _rotationMask.Y ) eulerAngles.y = _source.eulerAngles.y;
+			if ( _rotationMask.Z ) eulerAngles.z = _source.eulerAngles.z;
 
-			transform.eulerAngles = localEulerAngles;
+			transform.eulerAngles = eulerAngles;
 		}
 	}
 	
